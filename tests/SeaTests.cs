@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,12 +29,7 @@ public class SeaTests {
 	}
 
 	static GameObject[] Copies() {
-		GameObject[] fish = GameObject.FindGameObjectsWithTag("Enemy");
-		GameObject[] decor = GameObject.FindGameObjectsWithTag("decor");
-		GameObject[] all = new GameObject[fish.Length + decor.Length];
-		fish.CopyTo(all, 0);
-		decor.CopyTo(all, fish.Length);
-		return all;
+		return GameObject.FindGameObjectsWithTag("Enemy").Concat(GameObject.FindGameObjectsWithTag("decor")).ToArray();
 	}
 
 	/// <summary>
