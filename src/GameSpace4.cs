@@ -168,9 +168,10 @@ public class GameSpace4 : MonoBehaviour {
 		dx = x_1 - x0;
 		dz = z_1 - z0;
 		float w = 350;  //this variable is used to detect some proximity to the edges
-		// This fires once, 0.5 to 0.6 s after an edge crossing, and runs the deferred spawn twice
-		// so that both saved slots are drained. Resetting ltime keeps it from repeating.
-		if (Time.time - ltime > 0.5f && Time.time - ltime < 0.6f && Time.time > 1f && ltime > 0f) {
+		// This fires once, in the first frame more than 0.5 s after an edge crossing, and runs the
+		// deferred spawn twice so that both saved slots are drained. Resetting ltime keeps it from
+		// repeating.
+		if (Time.time - ltime > 0.5f && Time.time > 1f && ltime > 0f) {
 			InitiateObj (0);
 			InitiateObj (0);  // call twice this function, which will replace all props
 			ltime = 0f;

@@ -109,6 +109,15 @@ public class SeaTests {
 	}
 
 	[Fact]
+	public void SlowFramesStillStreamTheNewStrip() {
+		Sea(20f, 100, 12);
+		Wait(1f);
+		Diver.position = new Vector3(200f, 900f, 0f);
+		for (int i = 0; i < 3; i++) Engine.Step(0.4f);
+		Assert.Contains(GameObject.FindGameObjectsWithTag("decor"), copy => copy.transform.position.x > 400f);
+	}
+
+	[Fact]
 	public void DecorIsHiddenNearTheWaterUndersideOnly() {
 		Sea(20f, 100, 12);
 		Diver.position = new Vector3(0f, 998f, 0f);
