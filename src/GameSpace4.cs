@@ -48,7 +48,6 @@ public class GameSpace4 : MonoBehaviour {
 	private float t3z2;
 	
 	void Set(int num) {
-		GameObject obj2 = GameObject.Find("Plane");
 		h = GameObject.Find("Plane").transform.position.y;
 		xp0 = GameObject.Find("Plane").transform.position.x; //these coordinates correspond to the central tile
 		zp0 = GameObject.Find("Plane").transform.position.z;
@@ -267,8 +266,8 @@ public class GameSpace4 : MonoBehaviour {
 					z2 = z1;
 					z1 += dz;
 			}
-				if (dx > 0) {x2 = x2; x1 = x2 - 2f * x11;} else {
-					x1 = x1; x2 = x1 + 2f * x11;}
+				if (dx > 0) {x1 = x2 - 2f * x11;} else {
+					x2 = x1 + 2f * x11;}
 				if (Mathf.Abs(dz)<Mathf.Abs(dx)) {
 						InitiateObj(2);
 				} else {
@@ -446,10 +445,7 @@ public class GameSpace4 : MonoBehaviour {
 	}
 
 	void GetPlane() {
-		float x = transform.position.x;
-		float z = transform.position.z;
-		float y = transform.position.y;
-		Ray ray = new Ray(new Vector3(x,y,z), Vector3.down);//cast a ray from the player down
+		Ray ray = new Ray(transform.position, Vector3.down);//cast a ray from the player down
 		RaycastHit rayhit;
 		if(Physics.Raycast(ray, out rayhit)) {
 			// Hits on the current centre tile or on ground2 are ignored, so the tiles move only
