@@ -22,10 +22,10 @@ public class GameSpace4 : MonoBehaviour {
 	private float TerrY;
 	private float xp0;
 	private float zp0;
-	private float xxx1;
-	private float zzz1;
-	private float xxx2;
-	private float zzz2;
+	private float prev_x1;
+	private float prev_z1;
+	private float prev_x2;
+	private float prev_z2;
 	GameObject[] Monster;
 	private bool startset;
 	private bool t1;
@@ -182,10 +182,10 @@ public class GameSpace4 : MonoBehaviour {
 			
 			// The bounds are saved here because the x and z passes below overwrite them. The real
 			// shift by dx and dz is applied from these copies at the end.
-			xxx1 = x1;
-			xxx2 = x2;
-			zzz1 = z1;
-			zzz2 = z2;
+			prev_x1 = x1;
+			prev_x2 = x2;
+			prev_z1 = z1;
+			prev_z2 = z2;
 			if (dx>0) {
 				x1 = x2;
 					x2 += dx;
@@ -342,10 +342,10 @@ public class GameSpace4 : MonoBehaviour {
 			}
 				// The final window is the old window moved by the player's displacement since the
 				// last crossing.
-				x1 = xxx1 + dx;
-				x2 = xxx2 + dx;
-				z1 = zzz1 + dz;
-				z2 = zzz2 + dz;
+				x1 = prev_x1 + dx;
+				x2 = prev_x2 + dx;
+				z1 = prev_z1 + dz;
+				z2 = prev_z2 + dz;
 			
 			dx = 0f; dz = 0f;
 			// Displacement for the next crossing is measured from here.
