@@ -97,10 +97,10 @@ public class Option : MonoBehaviour {
 		
 		// Button rectangles are given in pixels of a 1179x664 layout and scaled to the screen; on
 		// a 2358-pixel-wide screen, x becomes 82.
-		x = Screen.width*(41)/1179;
-		y = Screen.height*(122)/664;
-		x1 = Screen.width*(180)/1179;
-		y1 = Screen.height*(94)/664;
+		x = Screen.width*41/1179;
+		y = Screen.height*122/664;
+		x1 = Screen.width*180/1179;
+		y1 = Screen.height*94/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
@@ -112,10 +112,10 @@ public class Option : MonoBehaviour {
 				
 		}
 		
-		x = Screen.width*(221)/1179;
-		y = Screen.height*(122)/664;
-		x1 = Screen.width*(198)/1179;
-		y1 = Screen.height*(94)/664;
+		x = Screen.width*221/1179;
+		y = Screen.height*122/664;
+		x1 = Screen.width*198/1179;
+		y1 = Screen.height*94/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
@@ -125,10 +125,10 @@ public class Option : MonoBehaviour {
 				Global.LANGUAGE=1;
 		}
 		
-		x = Screen.width*(419)/1179;
-		y = Screen.height*(122)/664;
-		x1 = Screen.width*(252)/1179;
-		y1 = Screen.height*(94)/664;
+		x = Screen.width*419/1179;
+		y = Screen.height*122/664;
+		x1 = Screen.width*252/1179;
+		y1 = Screen.height*94/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			
 			if(Global.SFX==0)
@@ -140,10 +140,10 @@ public class Option : MonoBehaviour {
 			}
 		}
 
-		x = Screen.width*(671)/1179;
-		y = Screen.height*(122)/664;
-		x1 = Screen.width*(219)/1179;
-		y1 = Screen.height*(94)/664;
+		x = Screen.width*671/1179;
+		y = Screen.height*122/664;
+		x1 = Screen.width*219/1179;
+		y1 = Screen.height*94/664;
 		// The flag is flipped before the click sound, so the click plays only when sound ends up
 		// on.
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
@@ -156,20 +156,20 @@ public class Option : MonoBehaviour {
 				check.Play();
 		}
 		
-		x = Screen.width*(890)/1179;
-		y = Screen.height*(122)/664;
-		x1 = Screen.width*(256)/1179;
-		y1 = Screen.height*(94)/664;
+		x = Screen.width*890/1179;
+		y = Screen.height*122/664;
+		x1 = Screen.width*256/1179;
+		y1 = Screen.height*94/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
 			Application.LoadLevel("gold");
 		}
 		
-		x = Screen.width*(602)/1179;
-		y = Screen.height*(269)/664;
-		x1 = Screen.width*(111)/1179;
-		y1 = Screen.height*(102)/664;
+		x = Screen.width*602/1179;
+		y = Screen.height*269/664;
+		x1 = Screen.width*111/1179;
+		y1 = Screen.height*102/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
@@ -184,10 +184,10 @@ public class Option : MonoBehaviour {
 				Global.Graphics-=10;
 		}
 		
-		x = Screen.width*(988)/1179;
-		y = Screen.height*(269)/664;
-		x1 = Screen.width*(111)/1179;
-		y1 = Screen.height*(102)/664;
+		x = Screen.width*988/1179;
+		y = Screen.height*269/664;
+		x1 = Screen.width*111/1179;
+		y1 = Screen.height*102/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
@@ -201,10 +201,10 @@ public class Option : MonoBehaviour {
 
 		}
 		
-		x = Screen.width*(595)/1179;
-		y = Screen.height*(384)/664;
-		x1 = Screen.width*(111)/1179;
-		y1 = Screen.height*(102)/664;
+		x = Screen.width*595/1179;
+		y = Screen.height*384/664;
+		x1 = Screen.width*111/1179;
+		y1 = Screen.height*102/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
@@ -215,10 +215,10 @@ public class Option : MonoBehaviour {
 				Global.FishCnt--;
 		}
 		
-		x = Screen.width*(987)/1179;
-		y = Screen.height*(384)/664;
-		x1 = Screen.width*(111)/1179;
-		y1 = Screen.height*(102)/664;
+		x = Screen.width*987/1179;
+		y = Screen.height*384/664;
+		x1 = Screen.width*111/1179;
+		y1 = Screen.height*102/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
@@ -227,30 +227,30 @@ public class Option : MonoBehaviour {
 		}
 		
 
-		x = Screen.width*(975)/1179;
-		y = Screen.height*(582)/664;
-		x1 = Screen.width*(204)/1179;
-		y1 = Screen.height*(82)/664;
+		x = Screen.width*975/1179;
+		y = Screen.height*582/664;
+		x1 = Screen.width*204/1179;
+		y1 = Screen.height*82/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
 			Application.LoadLevel("menu");
 		}
 
-		x = Screen.width*(635)/1179;
-		y = Screen.height*(21)/664;
-		x1 = Screen.width*(93)/1179;
-		y1 = Screen.height*(94)/664;
+		x = Screen.width*635/1179;
+		y = Screen.height*21/664;
+		x1 = Screen.width*93/1179;
+		y1 = Screen.height*94/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
 			Application.LoadLevel("menu");
 		}
 		
-		x = Screen.width*(1053)/1179;
-		y = Screen.height*(21)/664;
-		x1 = Screen.width*(93)/1179;
-		y1 = Screen.height*(93)/664;
+		x = Screen.width*1053/1179;
+		y = Screen.height*21/664;
+		x1 = Screen.width*93/1179;
+		y1 = Screen.height*93/664;
 		if(GUI.Button(new Rect(x, y, x1, y1), "")){
 			if(Global.SFX==0)
 				check.Play();
