@@ -10,8 +10,8 @@ public class Option : MonoBehaviour {
 	
 	private float x;
 	private float y;
-	private float x1;
-	private float y1;
+	private float width;
+	private float height;
 
 
 	void Start () {
@@ -99,9 +99,9 @@ public class Option : MonoBehaviour {
 		// a 2358-pixel-wide screen, x becomes 82.
 		x = Screen.width*41/1179;
 		y = Screen.height*122/664;
-		x1 = Screen.width*180/1179;
-		y1 = Screen.height*94/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*180/1179;
+		height = Screen.height*94/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			if(Global.blood==0)
@@ -114,9 +114,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*221/1179;
 		y = Screen.height*122/664;
-		x1 = Screen.width*198/1179;
-		y1 = Screen.height*94/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*198/1179;
+		height = Screen.height*94/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			if(Global.LANGUAGE==1)
@@ -127,9 +127,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*419/1179;
 		y = Screen.height*122/664;
-		x1 = Screen.width*252/1179;
-		y1 = Screen.height*94/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*252/1179;
+		height = Screen.height*94/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			
 			if(Global.SFX==0)
 				check.Play();
@@ -142,11 +142,11 @@ public class Option : MonoBehaviour {
 
 		x = Screen.width*671/1179;
 		y = Screen.height*122/664;
-		x1 = Screen.width*219/1179;
-		y1 = Screen.height*94/664;
+		width = Screen.width*219/1179;
+		height = Screen.height*94/664;
 		// The flag is flipped before the click sound, so the click plays only when sound ends up
 		// on.
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				Global.SFX=1;
 			else
@@ -158,9 +158,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*890/1179;
 		y = Screen.height*122/664;
-		x1 = Screen.width*256/1179;
-		y1 = Screen.height*94/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*256/1179;
+		height = Screen.height*94/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			Application.LoadLevel("gold");
@@ -168,9 +168,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*602/1179;
 		y = Screen.height*269/664;
-		x1 = Screen.width*111/1179;
-		y1 = Screen.height*102/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*111/1179;
+		height = Screen.height*102/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			// Graphics steps down from 1 to 0 ("auto"), by 2 while below 11, and by 10 from 11
@@ -186,9 +186,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*988/1179;
 		y = Screen.height*269/664;
-		x1 = Screen.width*111/1179;
-		y1 = Screen.height*102/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*111/1179;
+		height = Screen.height*102/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			// Graphics steps up by 2 while below 9 and by 10 above 9, and stops once it reaches
@@ -203,9 +203,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*595/1179;
 		y = Screen.height*384/664;
-		x1 = Screen.width*111/1179;
-		y1 = Screen.height*102/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*111/1179;
+		height = Screen.height*102/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			// Lowering the fish count also resets GunSpeed to 1.
@@ -217,9 +217,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*987/1179;
 		y = Screen.height*384/664;
-		x1 = Screen.width*111/1179;
-		y1 = Screen.height*102/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*111/1179;
+		height = Screen.height*102/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			if (Global.FishCnt<12)
@@ -229,9 +229,9 @@ public class Option : MonoBehaviour {
 
 		x = Screen.width*975/1179;
 		y = Screen.height*582/664;
-		x1 = Screen.width*204/1179;
-		y1 = Screen.height*82/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*204/1179;
+		height = Screen.height*82/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			Application.LoadLevel("menu");
@@ -239,9 +239,9 @@ public class Option : MonoBehaviour {
 
 		x = Screen.width*635/1179;
 		y = Screen.height*21/664;
-		x1 = Screen.width*93/1179;
-		y1 = Screen.height*94/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*93/1179;
+		height = Screen.height*94/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			Application.LoadLevel("menu");
@@ -249,9 +249,9 @@ public class Option : MonoBehaviour {
 		
 		x = Screen.width*1053/1179;
 		y = Screen.height*21/664;
-		x1 = Screen.width*93/1179;
-		y1 = Screen.height*93/664;
-		if(GUI.Button(new Rect(x, y, x1, y1), "")){
+		width = Screen.width*93/1179;
+		height = Screen.height*93/664;
+		if(GUI.Button(new Rect(x, y, width, height), "")){
 			if(Global.SFX==0)
 				check.Play();
 			Application.LoadLevel("help");
