@@ -20,7 +20,7 @@ public class PlayInterface : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        scale = (double)Screen.width / (double)defaultS;
+        scale = (double)Screen.width / defaultS;
 
         SoundIsPlaying();
 
@@ -52,7 +52,7 @@ public class PlayInterface : MonoBehaviour {
     {
 
         // Uses the w and h values from the most recent AlignIco call, so AlignIco must run first.
-        GameObject.Find(IcoName).guiTexture.transform.position = new Vector3((float)(1-2*w/Screen.width), (float)(3-(double)h / Screen.height),
+        GameObject.Find(IcoName).guiTexture.transform.position = new Vector3(1-2*w/Screen.width, (float)(3-(double)h / Screen.height),
                 GameObject.Find(IcoName).guiTexture.transform.position.z );
 
         
